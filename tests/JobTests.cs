@@ -10,9 +10,14 @@ namespace WpfApplication1.Tests
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
         private static readonly XNamespace Wpf = "http://schemas.microsoft.com/winfx/2006/xaml/presentation";
 
+        private static string Source(string path)
+        {
+            return System.IO.Path.Combine(System.AppContext.BaseDirectory, "src", path);
+        }
+
         private static XElement Load(string path)
         {
-            return XElement.Load(System.IO.Path.Combine(System.AppContext.BaseDirectory, "src", path));
+            return XElement.Load(Source(path));
         }
 
         [Fact]
@@ -33,7 +38,7 @@ namespace WpfApplication1.Tests
         [Fact]
         public void AddColumnFindsTheStylesItReads()
         {
-            string code = System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppContext.BaseDirectory, "src", "MainWindow.xaml.cs"));
+            string code = System.IO.File.ReadAllText(Source("MainWindow.xaml.cs"));
             var keys = Regex.Matches(code, "Resources\\[\"(\\w+)\"\\]").Select(m => m.Groups[1].Value).ToList();
             Assert.Equal(new[] { "s1", "CheckBoxStyle1" }, keys);
 
