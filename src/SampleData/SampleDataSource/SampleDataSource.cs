@@ -16,27 +16,27 @@ namespace Expression.Blend.SampleData.SampleDataSource
         {
             add
             {
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler oldHandlers;
                 PropertyChangedEventHandler propertyChangedHandlers = this._PropertyChangedHandlers;
                 do
                 {
-                    handler2 = propertyChangedHandlers;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Combine(handler2, value);
-                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, handler3, handler2);
+                    oldHandlers = propertyChangedHandlers;
+                    PropertyChangedEventHandler newHandlers = (PropertyChangedEventHandler)Delegate.Combine(oldHandlers, value);
+                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, newHandlers, oldHandlers);
                 }
-                while (propertyChangedHandlers != handler2);
+                while (propertyChangedHandlers != oldHandlers);
             }
             remove
             {
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler oldHandlers;
                 PropertyChangedEventHandler propertyChangedHandlers = this._PropertyChangedHandlers;
                 do
                 {
-                    handler2 = propertyChangedHandlers;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Remove(handler2, value);
-                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, handler3, handler2);
+                    oldHandlers = propertyChangedHandlers;
+                    PropertyChangedEventHandler newHandlers = (PropertyChangedEventHandler)Delegate.Remove(oldHandlers, value);
+                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, newHandlers, oldHandlers);
                 }
-                while (propertyChangedHandlers != handler2);
+                while (propertyChangedHandlers != oldHandlers);
             }
         }
         protected virtual void OnPropertyChanged(string propertyName)
@@ -79,27 +79,27 @@ namespace Expression.Blend.SampleData.SampleDataSource
         {
             add
             {
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler oldHandlers;
                 PropertyChangedEventHandler propertyChangedHandlers = this._PropertyChangedHandlers;
                 do
                 {
-                    handler2 = propertyChangedHandlers;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Combine(handler2, value);
-                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, handler3, handler2);
+                    oldHandlers = propertyChangedHandlers;
+                    PropertyChangedEventHandler newHandlers = (PropertyChangedEventHandler)Delegate.Combine(oldHandlers, value);
+                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, newHandlers, oldHandlers);
                 }
-                while (propertyChangedHandlers != handler2);
+                while (propertyChangedHandlers != oldHandlers);
             }
             remove
             {
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler oldHandlers;
                 PropertyChangedEventHandler propertyChangedHandlers = this._PropertyChangedHandlers;
                 do
                 {
-                    handler2 = propertyChangedHandlers;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Remove(handler2, value);
-                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, handler3, handler2);
+                    oldHandlers = propertyChangedHandlers;
+                    PropertyChangedEventHandler newHandlers = (PropertyChangedEventHandler)Delegate.Remove(oldHandlers, value);
+                    propertyChangedHandlers = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._PropertyChangedHandlers, newHandlers, oldHandlers);
                 }
-                while (propertyChangedHandlers != handler2);
+                while (propertyChangedHandlers != oldHandlers);
             }
         }
         protected virtual void OnPropertyChanged(string propertyName)
